@@ -201,15 +201,15 @@ namespace ConsoleApplication1
             m300ljbbUint.Add("9600", "0110");
             m300ljbbUint.Add("19200", "0111");
             var g = m300ljbbUint.Where(rates => rates.Key == bps).OrderBy(s => s.Key).FirstOrDefault().Value;
-            // First throws InvalidOperationException when bps is not one of the listed rates.
+            // First throws InvalidOperationException when bps or cpoint is not one of the listed codes.
             bbitstr = m300ljbbUint.First(m => m.Key == bps).Value == null ? "" : m300ljbbUint.First(m => m.Key == bps).Value;
             Dictionary<string, string> m300ljbbzhiUint = new Dictionary<string, string>();
             m300ljbbzhiUint.Add("1", "0001");
             m300ljbbzhiUint.Add("2", "0010");
             m300ljbbzhiUint.Add("3", "0011");
             m300ljbbzhiUint.Add("4", "0100");
-            // ebitstr is never assigned here, so the result is just the rate code, e.g. "9600"
-            // gives "0110".
+            ebitstr = m300ljbbzhiUint.First(m => m.Key == cpoint).Value == null ? "" : m300ljbbzhiUint.First(m => m.Key == cpoint).Value;
+            // The rate code is followed by the point code, e.g. "9600" and "2" give "01100010".
             tcgr = bbitstr + ebitstr;
             return tcgr;
         }

@@ -71,5 +71,13 @@ namespace BackEnd.Tests
             Assert.Equal(0x45, Program.dectobcd(45));
             Assert.Throws<OverflowException>(() => Program.dectobcd(-1));
         }
+
+        [Fact]
+        public void CalcFpsPointJoinsRateCodeAndPointCode()
+        {
+            Assert.Equal("01100010", Program.CalcFpsPoint("9600", "2"));
+            Assert.Equal("00100100", Program.CalcFpsPoint("1200", "4"));
+            Assert.Throws<InvalidOperationException>(() => Program.CalcFpsPoint("300", "1"));
+        }
     }
 }
