@@ -53,10 +53,13 @@ namespace MeterControl
         {
             try
             {
-                if (_NetWork != null && _NetWork.Connected)
+                if (_NetWork != null)
                 {
-                    NetworkStream NetWorkStream = _NetWork.GetStream();
-                    NetWorkStream.Close();
+                    if (_NetWork.Connected)
+                    {
+                        NetworkStream NetWorkStream = _NetWork.GetStream();
+                        NetWorkStream.Close();
+                    }
                     _NetWork.Close();
                 }
                 return true;

@@ -12,11 +12,12 @@ namespace BackEnd.Tests
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            TcpCleintModel model = new TcpCleintModel();
             try
             {
                 TcpClient client = new TcpClient();
-                client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
-                TcpCleintModel model = new TcpCleintModel();
+                client.Connect(IPAddress.Loopback, port);
                 model.NetWork = client;
                 IPEndPoint local = (IPEndPoint)client.Client.LocalEndPoint;
                 Assert.Equal(local.Port + "->" + client.Client.RemoteEndPoint, model.Name);
@@ -27,6 +28,12 @@ namespace BackEnd.Tests
             {
                 listener.Stop();
             }
+            TcpClient lost = new TcpClient();
+            Assert.ThrowsAny<SocketException>(() => lost.Connect(IPAddress.Loopback, port));
+            model = new TcpCleintModel();
+            model.NetWork = lost;
+            Assert.True(model.DisConnect());
+            Assert.Null(lost.Client);
         }
 
         [Fact]
