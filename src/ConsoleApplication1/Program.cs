@@ -27,15 +27,6 @@ namespace ConsoleApplication1
         }
         static void Main(string[] args)
         {
-            string m = string.Empty;
-            float dss = 0f;
-            byte[] sendByte = { 0x3D, 0x14, 0xFA, 0x45 };
-              string aa = "";
-            string sss = "";
-           byte[] bufferbytes = { 0x68, 0x01, 0x10, 0x02, 0x01, 0x00 ,0x00,
-                                      0x68,0x01,0x06,0x00,0x03,0x01,0x02,0x00,0x02,0x00,0xf3,0x16  };
-            StateObject aaa = new StateObject();
-
             byte a = 1;
             byte b = 0;
 
@@ -47,7 +38,6 @@ namespace ConsoleApplication1
             Console.WriteLine(b.ToString());
             Console.WriteLine("--------------------------");
     
-            ArrayList cc =  new ArrayList();
             char[] s = Convert.ToString(1, 2).ToCharArray();
 
             // The width always comes out as 8, so the binary text is right-aligned in an 8-slot
@@ -71,15 +61,11 @@ namespace ConsoleApplication1
                 string aa2 = string.Empty;
                 string ab = string.Empty;
                 string ac = string.Empty;
-                string ad = string.Empty;
-                string ae = string.Empty;
-                // Digits are read from the right, least significant bit first. Five reads need at
-                // least five slots, which the fixed width of 8 provides.
+                // Digits are read from the right, least significant bit first. Three reads need at
+                // least three slots, which the fixed width of 8 provides.
                 aa2 = aa1[aa1.Length - 1].ToString();
                 ab = aa1[aa1.Length - 2].ToString();
                 ac = aa1[aa1.Length - 3].ToString();
-                ad = aa1[aa1.Length - 4].ToString();
-                ae = aa1[aa1.Length - 5].ToString();
                 Console.WriteLine("--------------------------");
                 // Bit 0 is printed before bit 1, so the value 1 prints "10", not the usual "01".
                 Console.WriteLine(aa2 + ab);
@@ -200,7 +186,6 @@ namespace ConsoleApplication1
             m300ljbbUint.Add("7200", "0101");
             m300ljbbUint.Add("9600", "0110");
             m300ljbbUint.Add("19200", "0111");
-            var g = m300ljbbUint.Where(rates => rates.Key == bps).OrderBy(s => s.Key).FirstOrDefault().Value;
             // First throws InvalidOperationException when bps or cpoint is not one of the listed codes.
             bbitstr = m300ljbbUint.First(m => m.Key == bps).Value == null ? "" : m300ljbbUint.First(m => m.Key == bps).Value;
             Dictionary<string, string> m300ljbbzhiUint = new Dictionary<string, string>();
