@@ -57,8 +57,7 @@ namespace MeterControl
                 {
                     if (_NetWork.Connected)
                     {
-                        NetworkStream NetWorkStream = _NetWork.GetStream();
-                        NetWorkStream.Close();
+                        _NetWork.GetStream().Close();
                     }
                     _NetWork.Close();
                 }
