@@ -38,39 +38,39 @@ namespace ConsoleApplication1
             Console.WriteLine(b.ToString());
             Console.WriteLine("--------------------------");
     
-            char[] s = Convert.ToString(1, 2).ToCharArray();
+            char[] bits = Convert.ToString(1, 2).ToCharArray();
 
             // The width always comes out as 8, so the binary text is right-aligned in an 8-slot
             // array. For the value 1, "1" lands in the last slot.
-            int ccc = s.Length != 8 ? 8 : s.Length;
-            char[] aa1 = new char[ccc];
-            s.CopyTo(aa1, aa1.Length - s.Length);
-            for (int u = 0; u < aa1.Length; u++)
+            int width = bits.Length != 8 ? 8 : bits.Length;
+            char[] padded = new char[width];
+            bits.CopyTo(padded, padded.Length - bits.Length);
+            for (int u = 0; u < padded.Length; u++)
             {
 
                 // Slots left over from the right-aligned copy still hold the default '\0'. They
                 // are replaced with '0' so the output reads as a zero-padded byte, e.g. 00000001.
-                if (aa1[u].Equals('\0'))
+                if (padded[u].Equals('\0'))
                 {
-                    aa1[u] = Convert.ToChar("0");
+                    padded[u] = Convert.ToChar("0");
                 }
-                Console.WriteLine(aa1[u]);
+                Console.WriteLine(padded[u]);
             }
-            if (aa1.Length > 0)
+            if (padded.Length > 0)
             {  
-                string aa2 = string.Empty;
-                string ab = string.Empty;
-                string ac = string.Empty;
+                string bit0 = string.Empty;
+                string bit1 = string.Empty;
+                string bit2 = string.Empty;
                 // Digits are read from the right, least significant bit first. Three reads need at
                 // least three slots, which the fixed width of 8 provides.
-                aa2 = aa1[aa1.Length - 1].ToString();
-                ab = aa1[aa1.Length - 2].ToString();
-                ac = aa1[aa1.Length - 3].ToString();
+                bit0 = padded[padded.Length - 1].ToString();
+                bit1 = padded[padded.Length - 2].ToString();
+                bit2 = padded[padded.Length - 3].ToString();
                 Console.WriteLine("--------------------------");
                 // Bit 0 is printed before bit 1, so the value 1 prints "10", not the usual "01".
-                Console.WriteLine(aa2 + ab);
+                Console.WriteLine(bit0 + bit1);
                 Console.WriteLine("--------------------------");
-                Console.WriteLine(ac);
+                Console.WriteLine(bit2);
                 Console.WriteLine("--------------------------");
             }
             Console.ReadLine();
@@ -139,10 +139,10 @@ namespace ConsoleApplication1
             TimeSpan start = new TimeSpan(starttime.Ticks);
             TimeSpan end = new TimeSpan(endtime.Ticks);
             // Duration() drops the sign, so swapping start and end gives the same result.
-            TimeSpan sss = start.Subtract(end).Duration();
+            TimeSpan diff = start.Subtract(end).Duration();
             // Rounded to two decimals and formatted with the current culture, e.g. 1.234567 s
             // gives "1.23秒".
-            return Math.Round(sss.TotalSeconds, 2).ToString() + "秒";
+            return Math.Round(diff.TotalSeconds, 2).ToString() + "秒";
         }
         public static string HexStr(byte[] data)
         {
